@@ -27,11 +27,14 @@ public class QWUved : MonoBehaviour
         {
             timer = timer - Time.deltaTime;
         }
-        // Closes on timeout, proverka 1 or unfinished progress; timer 0 keeps it closed until
-        // timer is set again.
+        // Closes on timeout, proverka 1 or unfinished progress; only the timeout sets timer 0, which
+        // keeps it closed until timer is set again.
         if (timer <= 0 || proverka == 1 || CQW.CurQW != CQW.MaxQW)
         {
-            timer = 0;
+            if (timer <= 0)
+            {
+                timer = 0;
+            }
             PlayerPrefs.SetInt("setP", 1);
             anim.SetBool("Open", false);
             checkTime = false;
