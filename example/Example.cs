@@ -229,14 +229,18 @@ public class Example
             Color color = item.GetComponent<Image>().color;
             string price = Torso.BPrice[i].activeSelf ? " " + item.Price : "";
             torsos += " " + item.gameObject + " " + (color.Equals(Color.yellow) ? "yellow" : color.Equals(Color.white) ? "white" : "black") + price + ",";
-            models += item.CharItem[CS.SetPers] != null && item.CharItem[CS.SetPers].activeSelf ? " " + item.CharItem[CS.SetPers] : "";
+            GameObject model = item.CharItem[CS.SetPers];
+            models += model != null && model.activeSelf ? " " + model : "";
         }
         string cameras = "";
-        string balls = "";
         foreach (GameObject go in GameObject.sceneObjects)
         {
-            cameras += go.GetComponent<Camera>() != null && go.GetComponent<Camera>().enabled ? " " + go : "";
-            balls += Balls.balls.Contains(go) && go.activeSelf ? " " + go : "";
+            cameras += go.GetComponent<Camera>()?.enabled == true ? " " + go : "";
+        }
+        string balls = "";
+        foreach (GameObject ball in Balls.balls)
+        {
+            balls += ball.activeSelf ? " " + ball : "";
         }
         Score score = Player.GetComponent<Score>();
         string enemy = GameObject.sceneObjects.Contains(Enemy.gameObject)
