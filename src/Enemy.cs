@@ -61,9 +61,11 @@ public class Enemy : MonoBehaviour
                 MinHealth = MinHealth - 20;
             }
             // Example: health 20 is gone after one down swipe, and the enemy object is destroyed.
+            // Destroying it raises no trigger exit, so the run is restored here.
             if (MinHealth <= 0)
             {
                 Proverka = 0;
+                OnTriggerExit(PM.GetComponent<Collider>());
                 Destroy(gameObject);
             }
         }

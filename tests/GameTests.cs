@@ -137,6 +137,9 @@ public class GameTests
             game.Run("swipe 0 -200");
         }
         Assert.Contains("enemy gone", game.State());
+        Assert.Contains("cameras FC;", game.State());
+        Assert.Contains("speed 10,", game.State());
+        Assert.Contains("fight 0", game.State());
     }
 
     [Fact]
