@@ -8,7 +8,7 @@ public class TorsoS : MonoBehaviour
     public List<GameObject> TButtons;
     public int SetSelected;
     public List<GameObject> BPrice;
-    private int Test;
+    private int PressedButton;
     public Constants CS;
 
     /// <summary>
@@ -43,9 +43,9 @@ public class TorsoS : MonoBehaviour
             }
         }
         // The pressed button shows white unless it is the equipped one; index 0 is excluded.
-        if (Test != 0 && TButtons[Test].GetComponent<torsoItemCheck>().Unlocked && SetSelected != Test)
+        if (PressedButton != 0 && TButtons[PressedButton].GetComponent<torsoItemCheck>().Unlocked && SetSelected != PressedButton)
         {
-            TButtons[Test].GetComponent<Image>().color = Color.white;
+            TButtons[PressedButton].GetComponent<Image>().color = Color.white;
         }
     }
     /// <summary>
@@ -53,31 +53,31 @@ public class TorsoS : MonoBehaviour
     /// </summary>
     public void ButtonCheck(int Id_Button)
     {
-        Test = Id_Button;
+        PressedButton = Id_Button;
     }
     public void BuyTorso()
     {
         // A balance equal to the price is enough; the new balance is written to PlayerPrefs only.
-        if (CS.Coins >= TButtons[Test].GetComponent<torsoItemCheck>().Price)
+        if (CS.Coins >= TButtons[PressedButton].GetComponent<torsoItemCheck>().Price)
         {
-            PlayerPrefs.SetInt("Money", CS.Coins - TButtons[Test].GetComponent<torsoItemCheck>().Price);
-            PlayerPrefs.SetInt("setTorso" + TButtons[Test],1);
-            TButtons[Test].GetComponent<torsoItemCheck>().Unlocked = true;
+            PlayerPrefs.SetInt("Money", CS.Coins - TButtons[PressedButton].GetComponent<torsoItemCheck>().Price);
+            PlayerPrefs.SetInt("setTorso" + TButtons[PressedButton],1);
+            TButtons[PressedButton].GetComponent<torsoItemCheck>().Unlocked = true;
         }
     }
     public void SelectItem()
     {
-        if (TButtons[Test].GetComponent<torsoItemCheck>().Unlocked)
+        if (TButtons[PressedButton].GetComponent<torsoItemCheck>().Unlocked)
         {
-            TButtons[Test].GetComponent<Image>().color = Color.yellow;
+            TButtons[PressedButton].GetComponent<Image>().color = Color.yellow;
             // CharItem needs an entry at CS.SetPers; a null entry is skipped.
             if (TButtons[SetSelected].GetComponent<torsoItemCheck>().CharItem[CS.SetPers] != null)
             {
                 TButtons[SetSelected].GetComponent<torsoItemCheck>().CharItem[CS.SetPers].SetActive(false);
             }
-            SetSelected = Test;
+            SetSelected = PressedButton;
             // Selecting index 0 equips without showing any model.
-            if (TButtons[SetSelected].GetComponent<torsoItemCheck>().CharItem[CS.SetPers] != null && Test != 0)
+            if (TButtons[SetSelected].GetComponent<torsoItemCheck>().CharItem[CS.SetPers] != null && PressedButton != 0)
             {
                 TButtons[SetSelected].GetComponent<torsoItemCheck>().CharItem[CS.SetPers].SetActive(true);
             }
