@@ -71,7 +71,7 @@ public class Enemy : MonoBehaviour
         }
         // Each flag lasts one frame: cleared here, then set below only when a swipe completes.
         tap = swipeLeft = swipeRight = swipeUp = swipeDown = false;
-        #region msSendcheck
+        #region Mouse
         if (Input.GetMouseButtonDown(0))
         {
             tap = true;
@@ -84,7 +84,7 @@ public class Enemy : MonoBehaviour
             Reset();
         }
         #endregion
-        #region mbSendCeck
+        #region Touch
         // Only the first touch is read; a touch seen after the mouse check overrides the mouse
         // start point.
         if (Input.touches.Length != 0)
